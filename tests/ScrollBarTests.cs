@@ -62,5 +62,13 @@ namespace THIN.Windows.Forms.Tests {
 			ScrollTo(hBar, 100);
 			Assert.Equal(new Point(-320, -320), inner.Location);
 		}
+
+		[Fact]
+		public void ToolboxBitmapsAreEmbedded() {
+			foreach (System.Type type in new[] { typeof(AutoVScrollBar), typeof(AutoHScrollBar) }) {
+				ToolboxBitmapAttribute attribute = (ToolboxBitmapAttribute)System.Attribute.GetCustomAttribute(type, typeof(ToolboxBitmapAttribute));
+				Assert.Equal(new Size(16, 16), attribute.GetImage(type).Size);
+			}
+		}
 	}
 }
