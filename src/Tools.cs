@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
@@ -68,10 +69,11 @@ namespace THIN.Windows.Forms  {
 				// Travel keeps the starting gap at both ends. With top 10, inner height 500 and
 				// outer height 200, travel is 10*2+500-200 = 320.
 				_maxScrollHeight  = _originalTop * 2 + InnerControl.Height - OuterControl.Height;
-				// Multiplying before dividing keeps integer precision. At Value = Maximum -
-				// Minimum, Top is 10-320 = -310, so the content's bottom sits at 190, leaving the
-				// same 10-pixel gap.
-				InnerControl.Top = _originalTop - this.Value * _maxScrollHeight / (this.Maximum - this.Minimum);
+				// Multiplying before dividing keeps integer precision. A user scrolls no further
+				// than Value = Maximum - LargeChange + 1; there Top is 10-320 = -310, so the
+				// content's bottom sits at 190, leaving the same 10-pixel gap. At least 1 keeps a
+				// thumb that fills the bar from dividing by zero.
+				InnerControl.Top = _originalTop - (this.Value - this.Minimum) * _maxScrollHeight / Math.Max(1, this.Maximum - this.LargeChange + 1 - this.Minimum);
 			}
 		}
 	}
@@ -136,7 +138,7 @@ namespace THIN.Windows.Forms  {
 			if (InnerControl != null && OuterControl != null)  {
 				// This mirrors the vertical bar, using Left and Width.
 				_maxScrollWidth  = _originalLeft * 2 + InnerControl.Width - OuterControl.Width;
-				InnerControl.Left = _originalLeft - this.Value * _maxScrollWidth / (this.Maximum - this.Minimum);
+				InnerControl.Left = _originalLeft - (this.Value - this.Minimum) * _maxScrollWidth / Math.Max(1, this.Maximum - this.LargeChange + 1 - this.Minimum);
 			}
 		}
 	}

@@ -6,7 +6,7 @@ using Xunit;
 namespace THIN.Windows.Forms.Tests {
 	public class ScrollBarTests {
 		// Puts content with the given bounds into a container of the given size. The bars keep
-		// Minimum 0 and Maximum 100.
+		// Maximum 100 and LargeChange 10, so with Minimum 0 a user scrolls no further than 91.
 		private static Panel Content(Size outerSize, Rectangle bounds) {
 			Panel outer = new Panel { Size = outerSize };
 			Panel inner = new Panel { Bounds = bounds };
@@ -25,9 +25,13 @@ namespace THIN.Windows.Forms.Tests {
 		public void VerticalBarMovesContentTop() {
 			Panel inner = Content(new Size(300, 200), new Rectangle(20, 10, 400, 500));
 			AutoVScrollBar bar = new AutoVScrollBar { OuterControl = inner.Parent, InnerControl = inner };
-			ScrollTo(bar, 100);
+			ScrollTo(bar, 91);
 			Assert.Equal(-310, inner.Top);
-			ScrollTo(bar, 50);
+			// With Minimum 11 the range is 11..91: 11 is the start and 51 the middle.
+			bar.Minimum = 11;
+			ScrollTo(bar, 11);
+			Assert.Equal(10, inner.Top);
+			ScrollTo(bar, 51);
 			Assert.Equal(-150, inner.Top);
 			Assert.Equal(20, inner.Left);
 		}
@@ -36,9 +40,12 @@ namespace THIN.Windows.Forms.Tests {
 		public void HorizontalBarMovesContentLeft() {
 			Panel inner = Content(new Size(200, 300), new Rectangle(10, 20, 500, 400));
 			AutoHScrollBar bar = new AutoHScrollBar { OuterControl = inner.Parent, InnerControl = inner };
-			ScrollTo(bar, 100);
+			ScrollTo(bar, 91);
 			Assert.Equal(-310, inner.Left);
-			ScrollTo(bar, 50);
+			bar.Minimum = 11;
+			ScrollTo(bar, 11);
+			Assert.Equal(10, inner.Left);
+			ScrollTo(bar, 51);
 			Assert.Equal(-150, inner.Left);
 			Assert.Equal(20, inner.Top);
 		}
@@ -54,12 +61,12 @@ namespace THIN.Windows.Forms.Tests {
 			ScrollTo(hBar, 100);
 			Assert.Equal(new Point(10, 10), inner.Location);
 
-			// With the content at (20, 20) the travel is 20*2+500-200 = 340, so Value 100 brings it to -320.
+			// With the content at (20, 20) the travel is 20*2+500-200 = 340, so Value 91 brings it to -320.
 			inner.Location = new Point(20, 20);
 			vBar.OuterControl = inner.Parent;
 			hBar.OuterControl = inner.Parent;
-			ScrollTo(vBar, 100);
-			ScrollTo(hBar, 100);
+			ScrollTo(vBar, 91);
+			ScrollTo(hBar, 91);
 			Assert.Equal(new Point(-320, -320), inner.Location);
 		}
 
